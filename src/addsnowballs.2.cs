@@ -1,0 +1,21 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public partial class addsnowballs : MonoBehaviour
+{
+	public IEnumerator OnTriggerEnter (object other) {			
+		GameObject addsnowball;	
+		addsnowball = GameObject.Find("/Player/Main Camera/thrower");
+		
+	if (((Component)other).transform.name == "Player")
+	{
+	audio.Play();
+	yield return new WaitForSeconds(audio.clip.length);
+	Destroy(this.gameObject);
+	addsnowball.GetComponent<snowthrow>().sCount += 15;
+	this.ballText.guiText.text = addsnowball.GetComponent<snowthrow>().sCount.ToString();
+	}
+	}	
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class coin : MonoBehaviour
+{
+	public AudioClip c2;
+	
+	public IEnumerator OnTriggerEnter (object other) {			
+		GameObject addcoin;	
+		addcoin = GameObject.Find("Player");	
+						
+		
+	if (((Component)other).transform.name == "Player")
+	{
+	renderer.enabled = false;
+	audio.clip = c2;		
+	audio.Play();
+	print("Got Coin!");
+	yield return new WaitForSeconds(audio.clip.length);
+	Destroy(gameObject);
+	addcoin.GetComponent<coins>().cCount += 1;
+	}
+	if(((Component)other).transform.name == "snowball(Clone)")
+	{
+	renderer.enabled = false;
+	audio.clip = c2;		
+	audio.Play();
+	print("Got Coin!");
+	yield return new WaitForSeconds(audio.clip.length);
+	Destroy(gameObject);
+	addcoin.GetComponent<coins>().cCount += 1;
+	}
+	}	
+}
