@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class QuitButton : MonoBehaviour
+public partial class QuitButton : MonoBehaviour
 {
     public Texture2D text1;
     public Texture2D text2;
@@ -16,11 +16,6 @@ public class QuitButton : MonoBehaviour
     {
         Application.Quit();
         MonoBehaviour.print("QUIT");
-    }
-
-    public CompilerGenerated.Start___generator9 Start()
-    {
-        return new CompilerGenerated.Start___generator9();
     }
 
     public virtual void OnMouseEnter()

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
 public partial class addsnowballs : MonoBehaviour
 {
 	public IEnumerator OnTriggerEnter (object other) {			

@@ -1,12 +1,12 @@
 /*
- * Holds a slot for a ballText object and has no behaviour of its own.
+ * Holds the ballText object that the snowball refill (addsnowballs.2.cs) updates.
  */
 using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
 [Serializable]
-public class addsnowballs : MonoBehaviour
+public partial class addsnowballs : MonoBehaviour
 {
 	public GameObject ballText;
 

@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
-public class barrelcoins : MonoBehaviour
+public partial class barrelcoins : MonoBehaviour
 {
 	public IEnumerator OnTriggerEnter (object other) {			
 		GameObject addcoin;	

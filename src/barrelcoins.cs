@@ -8,7 +8,7 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 
 [Serializable]
-public class barrelcoins : MonoBehaviour
+public partial class barrelcoins : MonoBehaviour
 {
 	public bool rotate = false;
 

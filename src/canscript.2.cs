@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
 public partial class canscript : MonoBehaviour
 {
 public IEnumerator OnCollisionEnter (object other) 

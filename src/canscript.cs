@@ -1,12 +1,12 @@
 /*
- * Exposes a door Transform slot and nothing else.
+ * Holds the door that the knocked can (canscript.2.cs) opens.
  */
 using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
 [Serializable]
-public class canscript : MonoBehaviour
+public partial class canscript : MonoBehaviour
 {
 	public Transform door;
 

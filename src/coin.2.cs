@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
-public class coin : MonoBehaviour
+public partial class coin : MonoBehaviour
 {
-	public AudioClip c2;
 	
 	public IEnumerator OnTriggerEnter (object other) {			
 		GameObject addcoin;	

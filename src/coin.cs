@@ -6,7 +6,7 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 
 [Serializable]
-public class coin : MonoBehaviour
+public partial class coin : MonoBehaviour
 {
 	public AudioClip c1;
 	public AudioClip c2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class gamekeeper : MonoBehaviour {
+public partial class gamekeeper : MonoBehaviour {
 	
 	public IEnumerator Start () 
 	{

@@ -3,15 +3,10 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class gamekeeper : MonoBehaviour
+public partial class gamekeeper : MonoBehaviour
 {
     public gamekeeper()
     {
-    }
-
-    public CompilerGenerated.Start___generator5 Start()
-    {
-        return new CompilerGenerated.Start___generator5(this);
     }
 
     public virtual void Main()

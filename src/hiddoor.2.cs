@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
 public partial class hiddoor : MonoBehaviour
 {
-	public bool dopen = false;
-
 	public IEnumerator OnTriggerEnter (object other) 
 	{
 		if(((Component)other).transform.name == "Player" && dopen == false)

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
-public class instantiatetest : MonoBehaviour
+public partial class instantiatetest : MonoBehaviour
 {
-	public Transform Obj;
-	public Transform Player;
 	
 public IEnumerator Start ()
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
-public class loadgame : MonoBehaviour
+public partial class loadgame : MonoBehaviour
 {
-	public GameObject blackscreen;
 	
 public IEnumerator Start ()
 {

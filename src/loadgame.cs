@@ -3,17 +3,12 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class loadgame : MonoBehaviour
+public partial class loadgame : MonoBehaviour
 {
     public GameObject blackscreen;
 
     public loadgame()
     {
-    }
-
-    public CompilerGenerated.Start___generator8 Start()
-    {
-        return new CompilerGenerated.Start___generator8(this);
     }
 
     public virtual void OnMouseDown()

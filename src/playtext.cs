@@ -21,10 +21,10 @@ public class playtext : MonoBehaviour
 
     public virtual void Start()
     {
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(FPSWalker)), "enabled", false);
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(MouseLook)), "enabled", false);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(NewPlayer)), "enabled", false);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(MouseLookWKeys)), "enabled", false);
         thrower.active = false;
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(mcamera.GetComponent(typeof(MouseLook)), "enabled", false);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(mcamera.GetComponent(typeof(MouseLookWKeys)), "enabled", false);
         Boo.Lang.Runtime.RuntimeServices.SetProperty(playerbox.GetComponent(typeof(timesup)), "enabled", false);
         cLock = 1;
     }
@@ -34,9 +34,9 @@ public class playtext : MonoBehaviour
         UnityEngine.Object.Destroy(directions);
         transform.position = new Vector3(0.5f, 0.2f * -1, 1f);
         cLock = 0;
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(FPSWalker)), "enabled", true);
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(MouseLook)), "enabled", true);
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(mcamera.GetComponent(typeof(MouseLook)), "enabled", true);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(NewPlayer)), "enabled", true);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(MouseLookWKeys)), "enabled", true);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(mcamera.GetComponent(typeof(MouseLookWKeys)), "enabled", true);
         thrower.active = true;
         Boo.Lang.Runtime.RuntimeServices.SetProperty(playerbox.GetComponent(typeof(timesup)), "enabled", true);
         clockface.audio.Play();

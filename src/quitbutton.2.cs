@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]
-public class quitbutton : MonoBehaviour
+public partial class QuitButton : MonoBehaviour
 {
 public IEnumerator Start ()
 {

@@ -23,7 +23,7 @@ public class timesup : MonoBehaviour
 	}
 	if(timeleft < 12 && whirlin == false)
 	{
-	player.GetComponent<FPSWalker>().enabled = false;
+	player.GetComponent<NewPlayer>().enabled = false;
 	thrower.active = false;
 	Instantiate (whirl, transform.position + (transform.forward *1), transform.rotation);
 	Instantiate (whirl, transform.position + (transform.forward *-1), transform.rotation);
