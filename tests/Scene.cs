@@ -38,4 +38,29 @@ public abstract class Scene : IDisposable
 			made.transform.parent = parent.transform;
 		return made.AddComponent<T>();
 	}
+
+	/// <summary>The player as the level has it: "Player" on a grounded CharacterController, with its tally.</summary>
+	protected static coins MakePlayer()
+	{
+		CharacterController body = Make<CharacterController>("Player");
+		body.isGrounded = true;
+		coins tally = body.gameObject.AddComponent<coins>();
+		tally.coinText = Make<GUIText>("coinText").gameObject;
+		return tally;
+	}
+
+	protected static AudioClip Clip(float length)
+	{
+		return new AudioClip { length = length };
+	}
+
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.Equal(expected.x, actual.x, 3);
+		Assert.Equal(expected.y, actual.y, 3);
+		Assert.Equal(expected.z, actual.z, 3);
+	}
+
+	protected static float Sin(float degrees) { return (float)Math.Sin(degrees * Mathf.Deg2Rad); }
+	protected static float Cos(float degrees) { return (float)Math.Cos(degrees * Mathf.Deg2Rad); }
 }
