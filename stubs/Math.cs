@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 
 		public static float Distance(Vector3 a, Vector3 b) { return N.Vector3.Distance(a, b); }
 
@@ -45,13 +44,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>Degrees about Z, then X, then Y, as the engine orders them.</summary>
-		public static Quaternion Euler(float x, float y, float z)
+		internal static Quaternion Euler(float x, float y, float z)
 		{
 			const float rad = Mathf.Deg2Rad;
 			return N.Quaternion.CreateFromYawPitchRoll(y * rad, x * rad, z * rad);
 		}
 
-		public static Quaternion LookRotation(Vector3 forward)
+		internal static Quaternion LookRotation(Vector3 forward)
 		{
 			N.Vector3 f = N.Vector3.Normalize(forward);
 			N.Vector3 r = N.Vector3.Normalize(N.Vector3.Cross(N.Vector3.UnitY, f));
@@ -59,7 +58,7 @@ namespace UnityEngine
 			return N.Quaternion.CreateFromRotationMatrix(new N.Matrix4x4(r.X, r.Y, r.Z, 0, u.X, u.Y, u.Z, 0, f.X, f.Y, f.Z, 0, 0, 0, 0, 1));
 		}
 
-		public Quaternion inverse { get { return N.Quaternion.Inverse(this); } }
+		internal Quaternion inverse { get { return N.Quaternion.Inverse(this); } }
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) { return N.Quaternion.Multiply(a, b); }
 		public static Vector3 operator *(Quaternion q, Vector3 v) { return N.Vector3.Transform(v, q); }
