@@ -8,6 +8,7 @@ public partial class hiddoor : MonoBehaviour
 	{
 		if(((Component)other).transform.name == "Player" && dopen == false)
 		{
+		dopen = true;
 		door.audio.Play();
 		door.transform.position = new Vector3(34.3f,.3f,17.8f);
 		yield return new WaitForSeconds(0.25f);
@@ -16,7 +17,6 @@ public partial class hiddoor : MonoBehaviour
 		door.transform.position = new Vector3(34.9f,0.42f,19.2f);
 		yield return new WaitForSeconds(0.25f);
 		door.transform.position = new Vector3(35.2f,0.5f,20.08f);
-		dopen = true;
 		}
 	}	
 }

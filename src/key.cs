@@ -18,7 +18,7 @@ public class key : MonoBehaviour
     {
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rotate, true))
         {
-            transform.Rotate(new Vector3(0f, 2f, 0 * Time.deltaTime));
+            transform.Rotate(new Vector3(0f, 2f, 0f) * Time.deltaTime);
         }
         if (Vector3.Distance(PickupPoint.position, transform.position) < 0.5f)
         {

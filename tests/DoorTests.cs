@@ -31,6 +31,16 @@ public class DoorTests : Scene
 		trigger.door.audio.Stop();
 		trigger.gameObject.SendMessage("OnTriggerEnter", player.collider);
 		Assert.False(trigger.door.audio.isPlaying);
+
+		// Entering again while the door moves neither replays its sound nor moves it back.
+		hiddoor second = Make<hiddoor>("hiddoor");
+		second.door = Make<AudioSource>("door").transform;
+		second.gameObject.SendMessage("OnTriggerEnter", player.collider);
+		Frames(1, 0.25f);
+		second.door.audio.Stop();
+		second.gameObject.SendMessage("OnTriggerEnter", player.collider);
+		Assert.False(second.door.audio.isPlaying);
+		Near(doorSteps[1], second.door.position);
 	}
 
 	[Fact]
@@ -56,7 +66,7 @@ public class DoorTests : Scene
 		pickup.keysize = pickup.gameObject;
 		pickup.PickupPoint = new GameObject("PickupPoint").transform;
 		pickup.transform.position = new Vector3(0, 0, 2);
-		Frames(5);
+		Frames(5, 1f);
 		Near(new Vector3(Sin(10), 0, Cos(10)), pickup.transform.forward);
 		Assert.False(player.keyCount);
 
