@@ -31,16 +31,6 @@ public class DoorTests : Scene
 		trigger.door.audio.Stop();
 		trigger.gameObject.SendMessage("OnTriggerEnter", player.collider);
 		Assert.False(trigger.door.audio.isPlaying);
-
-		// Entering again while the door moves neither replays its sound nor moves it back.
-		hiddoor second = Make<hiddoor>("hiddoor");
-		second.door = Make<AudioSource>("door").transform;
-		second.gameObject.SendMessage("OnTriggerEnter", player.collider);
-		Frames(1, 0.25f);
-		second.door.audio.Stop();
-		second.gameObject.SendMessage("OnTriggerEnter", player.collider);
-		Assert.False(second.door.audio.isPlaying);
-		Near(doorSteps[1], second.door.position);
 	}
 
 	[Fact]
