@@ -1,5 +1,5 @@
 /*
- * Holds the ballText object that the snowball refill (addsnowballs.2.cs) updates.
+ * Holds the ballText object that the snowball refill (addsnowballs.OnTriggerEnter.cs) updates.
  */
 using System;
 using UnityEngine;

@@ -1,5 +1,5 @@
 /*
- * Holds the door that the knocked can (canscript.2.cs) opens.
+ * Holds the door that the knocked can (canscript.OnCollisionEnter.cs) opens.
  */
 using System;
 using UnityEngine;
