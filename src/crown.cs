@@ -44,9 +44,9 @@ public class crown : MonoBehaviour
 		RuntimeServices.SetProperty(Player.GetComponent(typeof(coins)), "crownCount", true);
 		topdais.transform.localPosition = new Vector3(0.1f, 2.12f, 0.2f);
 		bottomdais.transform.localPosition = new Vector3(0.1f, 2.12f, 0.07f);
-		tstep.transform.localPosition = new Vector3(1.2f * -1, 0, 0);
-		mstep.transform.localPosition = new Vector3(-2, 0.2f * -1, 0);
-		bstep.transform.localPosition = new Vector3(2.8f * -1, 0.27f * -1, 0);
+		tstep.transform.localPosition = new Vector3(-1.2f, 0, 0);
+		mstep.transform.localPosition = new Vector3(-2, -0.2f, 0);
+		bstep.transform.localPosition = new Vector3(-2.8f, -0.27f, 0);
 		snowking.transform.localPosition = new Vector3(30.7f, 1.7f, 22.2f);
 		Vector3 temp = snowkingp.transform.localPosition;
 		float tempY = 1.5f;
@@ -63,7 +63,7 @@ public class crown : MonoBehaviour
 	{
 		print("Crown on!");
 		transform.parent = snowking.transform;
-		transform.localPosition = new Vector3(0.22f, 1.92f, 0.04f * -1);
+		transform.localPosition = new Vector3(0.22f, 1.92f, -0.04f);
 		transform.localScale = new Vector3(1.1f, 1.1f, 1.2f);
 		transform.LookAt(looktarget);
 		crownon = true;

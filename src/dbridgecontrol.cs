@@ -35,12 +35,12 @@ public class dbridgecontrol : MonoBehaviour
 
 	public void Start ()
 	{
-		c1.Translate(0, 0, 0.1f * -1);
-		c2.Translate(0, 0, 0.1f * -1);
-		c3.Translate(0, 0, 0.1f * -1);
-		c4.Translate(0, 0, 0.1f * -1);
-		c5.Translate(0, 0, 0.1f * -1);
-		c6.Translate(0, 0, 0.1f * -1);
+		c1.Translate(0, 0, -0.1f);
+		c2.Translate(0, 0, -0.1f);
+		c3.Translate(0, 0, -0.1f);
+		c4.Translate(0, 0, -0.1f);
+		c5.Translate(0, 0, -0.1f);
+		c6.Translate(0, 0, -0.1f);
 	}
 
 	public void OnTriggerEnter (System.Object obj)

@@ -31,7 +31,7 @@ public class drawbridge : MonoBehaviour
 	}
 	if( RuntimeServices.EqualityOperator(db, false) && dtime < 180 )
 	{
-		transform.Rotate(0, 0, 0.5f * -1);
+		transform.Rotate(0, 0, -0.5f);
 	}
 	// dtime keeps counting after a swing ends. This holds the bridge still until the next button
 	// press resets it.

@@ -69,77 +69,77 @@ public class gate : MonoBehaviour
             Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(coins)), "cCount", 0);
             if (coinsplaced > 0 && Segment1Played == 0)
             {
-                Segment1.Translate(0f, 0f, 0.1f * -1);
+                Segment1.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment1Played = 1;
             }
             if (coinsplaced > 1 && Segment2Played == 0)
             {
-                Segment2.Translate(0f, 0f, 0.1f * -1);
+                Segment2.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment2Played = 1;
             }
             if (coinsplaced > 2 && Segment3Played == 0)
             {
-                Segment3.Translate(0f, 0f, 0.1f * -1);
+                Segment3.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment3Played = 1;
             }
             if (coinsplaced > 3 && Segment4Played == 0)
             {
-                Segment4.Translate(0f, 0f, 0.1f * -1);
+                Segment4.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment4Played = 1;
             }
             if (coinsplaced > 4 && Segment5Played == 0)
             {
-                Segment5.Translate(0f, 0f, 0.1f * -1);
+                Segment5.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment5Played = 1;
             }
             if (coinsplaced > 5 && Segment6Played == 0)
             {
-                Segment6.Translate(0f, 0f, 0.1f * -1);
+                Segment6.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment6Played = 1;
             }
             if (coinsplaced > 6 && Segment7Played == 0)
             {
-                Segment7.Translate(0f, 0f, 0.1f * -1);
+                Segment7.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment7Played = 1;
             }
             if (coinsplaced > 7 && Segment8Played == 0)
             {
-                Segment8.Translate(0f, 0f, 0.1f * -1);
+                Segment8.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment8Played = 1;
             }
             if (coinsplaced > 8 && Segment9Played == 0)
             {
-                Segment9.Translate(0f, 0f, 0.1f * -1);
+                Segment9.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment9Played = 1;
             }
             if (coinsplaced > 9 && Segment10Played == 0)
             {
-                Segment10.Translate(0f, 0f, 0.1f * -1);
+                Segment10.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment10Played = 1;
             }
             if (coinsplaced > 10 && Segment11Played == 0)
             {
-                Segment11.Translate(0f, 0f, 0.1f * -1);
+                Segment11.Translate(0f, 0f, -0.1f);
                 audio.clip = clip2;
                 audio.Play();
                 Segment11Played = 1;
@@ -148,7 +148,7 @@ public class gate : MonoBehaviour
             {
                 if (Segment12Played == 0)
                 {
-                    Segment12.Translate(0f, 0f, 0.1f * -1);
+                    Segment12.Translate(0f, 0f, -0.1f);
                     audio.clip = clip2;
                     audio.Play();
                     Segment12Played = 1;
@@ -167,7 +167,7 @@ public class gate : MonoBehaviour
     {
         if (coinsplaced > 11 && gtime < 140)
         {
-            lgate.transform.Rotate(0f, 0.5f * -1, 0f);
+            lgate.transform.Rotate(0f, -0.5f, 0f);
             rgate.transform.Rotate(0f, 0.5f, 0f);
             ++gtime;
         }

@@ -21,39 +21,39 @@ public class hatpoint : MonoBehaviour
             ground.audio.Play();
             if (hat == 1)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(0.9f, 0.65f, 2.5f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(0.9f, 0.65f, -2.5f), Quaternion.identity);
             }
             if (hat == 2)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(2.3f * -1, 0.65f, 12.1f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-2.3f, 0.65f, -12.1f), Quaternion.identity);
             }
             if (hat == 3)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(25.7f, 1f, 15.2f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(25.7f, 1f, -15.2f), Quaternion.identity);
             }
             if (hat == 4)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(15.47f * -1, 0.65f, 18.8f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-15.47f, 0.65f, -18.8f), Quaternion.identity);
             }
             if (hat == 5)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(11.3f, 5.1f, 12.9f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(11.3f, 5.1f, -12.9f), Quaternion.identity);
             }
             if (hat == 6)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(19.08f * -1, 0.65f, 2.53f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-19.08f, 0.65f, -2.53f), Quaternion.identity);
             }
             if (hat == 7)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(11.9f, 0.65f, 22.9f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(11.9f, 0.65f, -22.9f), Quaternion.identity);
             }
             if (hat == 8)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(22.5f * -1, 3.7f, 13.2f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-22.5f, 3.7f, -13.2f), Quaternion.identity);
             }
             if (hat == 9)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(20.7f, 1f, 8.4f * -1), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(20.7f, 1f, -8.4f), Quaternion.identity);
             }
             if (hat == 10)
             {
@@ -65,11 +65,11 @@ public class hatpoint : MonoBehaviour
             }
             if (hat == 12)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(7.1f * -1, 0.8f, 7.4f), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-7.1f, 0.8f, 7.4f), Quaternion.identity);
             }
             if (hat == 13)
             {
-                UnityEngine.Object.Instantiate(coin, new Vector3(6.6f * -1, 0.7f, 17.8f), Quaternion.identity);
+                UnityEngine.Object.Instantiate(coin, new Vector3(-6.6f, 0.7f, 17.8f), Quaternion.identity);
             }
             if (hat == 14)
             {
@@ -84,7 +84,7 @@ public class hatpoint : MonoBehaviour
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(@object, "transform"), "name"), "palacedais"))
         {
             MonoBehaviour.print("Crown Down");
-            kingwall.transform.localPosition = new Vector3(0.6f * -1, 1.5f, 0f);
+            kingwall.transform.localPosition = new Vector3(-0.6f, 1.5f, 0f);
             key.transform.localPosition = new Vector3(33f, 3.2f, 22.5f);
             UnityEngine.Object.Destroy(this);
         }

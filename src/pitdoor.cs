@@ -29,7 +29,7 @@ public class pitdoor : MonoBehaviour
         }
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(IsRaised, false) && dtime < 180)
         {
-            transform.Rotate(0f, 0.8f * -1, 0f);
+            transform.Rotate(0f, -0.8f, 0f);
         }
         ++dtime;
     }

@@ -32,7 +32,7 @@ public class playtext : MonoBehaviour
     public virtual void OnMouseDown()
     {
         UnityEngine.Object.Destroy(directions);
-        transform.position = new Vector3(0.5f, 0.2f * -1, 1f);
+        transform.position = new Vector3(0.5f, -0.2f, 1f);
         cLock = 0;
         Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(NewPlayer)), "enabled", true);
         Boo.Lang.Runtime.RuntimeServices.SetProperty(player.GetComponent(typeof(MouseLookWKeys)), "enabled", true);
