@@ -30,17 +30,17 @@ public class EndScreenButton : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(playagain, true))
+        if (playagain == true)
         {
             Application.LoadLevel("roundup");
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(playagain, false))
+        if (playagain == false)
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(webplayer, false))
+            if (webplayer == false)
             {
                 Application.LoadLevel("learnmore");
             }
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(webplayer, true))
+            if (webplayer == true)
             {
                 Application.OpenURL("http://www.gamestudio.example");
             }

@@ -16,7 +16,7 @@ public class FrameRateCounter : MonoBehaviour
 
     public virtual void Start()
     {
-        if (!(bool)(UnityEngine.Object)guiText)
+        if (!guiText)
         {
             MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
             enabled = false;
@@ -34,7 +34,7 @@ public class FrameRateCounter : MonoBehaviour
         ++frames;
         if (timeleft <= 0f)
         {
-            guiText.text = (accum / (float)frames).ToString("f2");
+            guiText.text = (accum / frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0f;
             frames = 0;

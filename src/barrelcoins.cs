@@ -37,7 +37,7 @@ public partial class barrelcoins : MonoBehaviour
 
 	public void Update ()
 	{
-	if( RuntimeServices.EqualityOperator(rotate, true) )
+	if( rotate == true )
 	{
 		// Turns it 100 degrees per second about Y.
 		transform.Rotate(new Vector3(0, 100 * Time.deltaTime, 0));

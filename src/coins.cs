@@ -19,7 +19,7 @@ public class coins : MonoBehaviour
 	public void Update ()
 	{
 	// gotkey latches to true the first frame keyCount is true, and nothing here clears it again.
-	if( RuntimeServices.EqualityOperator(keyCount, true) && RuntimeServices.EqualityOperator(gotkey, false) )
+	if( keyCount == true && gotkey == false )
 	{
 		gotkey= true;
 	}

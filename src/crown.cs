@@ -68,7 +68,7 @@ public class crown : MonoBehaviour
 		transform.LookAt(looktarget);
 		crownon = true;
 	}
-	if( RuntimeServices.EqualityOperator(crownon, true) )
+	if( crownon == true )
 	{
 		// Counts frames, not seconds, so the ending's timing depends on frame rate.
 		countdown = countdown + 1;

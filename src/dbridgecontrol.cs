@@ -91,7 +91,7 @@ public class dbridgecontrol : MonoBehaviour
 				audio.Play();
 				c6s = 1;
 			}
-			if( RuntimeServices.EqualityOperator(dbplay, false) )
+			if( dbplay == false )
 			{
 				bridge.audio.Play();
 				dbplay = true;

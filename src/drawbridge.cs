@@ -20,7 +20,7 @@ public class drawbridge : MonoBehaviour
 		dtime = 1;
 		db = true;
 	}
-	if( RuntimeServices.EqualityOperator(db, true) && dtime < 180 )
+	if( db == true && dtime < 180 )
 	{
 		transform.Rotate(0, 0, 0.5f);
 	}
@@ -29,7 +29,7 @@ public class drawbridge : MonoBehaviour
 		dtime = 1;
 		db = false;
 	}
-	if( RuntimeServices.EqualityOperator(db, false) && dtime < 180 )
+	if( db == false && dtime < 180 )
 	{
 		transform.Rotate(0, 0, -0.5f);
 	}

@@ -153,7 +153,7 @@ public class gate : MonoBehaviour
                     audio.Play();
                     Segment12Played = 1;
                 }
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(gplay, false))
+                if (gplay == false)
                 {
                     audio.clip = clip1;
                     audio.Play();

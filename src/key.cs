@@ -16,13 +16,13 @@ public class key : MonoBehaviour
 
     public virtual void Update()
     {
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(rotate, true))
+        if (rotate == true)
         {
             transform.Rotate(new Vector3(0f, 2f, 0f) * Time.deltaTime);
         }
         if (Vector3.Distance(PickupPoint.position, transform.position) < 0.5f)
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(keyshift, false))
+            if (keyshift == false)
             {
                 GameObject player = GameObject.Find("Player");
                 MonoBehaviour.print("Got Key!");

@@ -18,7 +18,7 @@ public class pitdoor : MonoBehaviour
             dtime = 1;
             IsRaised = true;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(IsRaised, true) && dtime < 180)
+        if (IsRaised == true && dtime < 180)
         {
             transform.Rotate(0f, 0.8f, 0f);
         }
@@ -27,7 +27,7 @@ public class pitdoor : MonoBehaviour
             dtime = 1;
             IsRaised = false;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(IsRaised, false) && dtime < 180)
+        if (IsRaised == false && dtime < 180)
         {
             transform.Rotate(0f, -0.8f, 0f);
         }

@@ -18,7 +18,7 @@ public void Update ()
 {
 if (Vector3.Distance(ProximityPoint.position, transform.position) < 0.4f)
 {
-checkkey = Convert.ToBoolean(CoinHolder.GetComponent<coins>().keyCount);
+checkkey = CoinHolder.GetComponent<coins>().keyCount;
 }
 
 if(checkkey == true)
