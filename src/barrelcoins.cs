@@ -22,8 +22,7 @@ public partial class barrelcoins : MonoBehaviour
 	{
 		rotate = true;
 		Vector3 temp = transform.position;
-		float tempY = transform.position.y + 0.6f;
-		temp.y = tempY;
+		temp.y += 0.6f;
 		transform.position = temp;
 		transform.Rotate(new Vector3(90, 0, 0));
 		// Kinematic so that physics no longer moves it after it has been placed.

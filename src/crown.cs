@@ -49,8 +49,7 @@ public class crown : MonoBehaviour
 		bstep.transform.localPosition = new Vector3(-2.8f, -0.27f, 0);
 		snowking.transform.localPosition = new Vector3(30.7f, 1.7f, 22.2f);
 		Vector3 temp = snowkingp.transform.localPosition;
-		float tempY = 1.5f;
-		temp.y = tempY;
+		temp.y = 1.5f;
 		snowkingp.transform.localPosition = temp;
 	}
 	}

@@ -15,7 +15,7 @@ public GameObject quittext;
 public IEnumerator Start ()
 {
 yield return new WaitForSeconds(3.5f);
-whitefade.transform.localScale = new Vector3(0,0,0);
+whitefade.transform.localScale = Vector3.zero;
 Screen.lockCursor = false;
 }
 
