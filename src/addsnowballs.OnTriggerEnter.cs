@@ -5,16 +5,16 @@ using UnityEngine;
 public partial class addsnowballs : MonoBehaviour
 {
 	public IEnumerator OnTriggerEnter (object other) {			
-		GameObject addsnowball;	
-		addsnowball = GameObject.Find("/Player/Main Camera/thrower");
+		GameObject thrower;	
+		thrower = GameObject.Find("/Player/Main Camera/thrower");
 		
 	if (((Component)other).transform.name == "Player")
 	{
 	audio.Play();
 	yield return new WaitForSeconds(audio.clip.length);
 	Destroy(this.gameObject);
-	addsnowball.GetComponent<snowthrow>().sCount += 15;
-	this.ballText.guiText.text = addsnowball.GetComponent<snowthrow>().sCount.ToString();
+	thrower.GetComponent<snowthrow>().sCount += 15;
+	this.ballText.guiText.text = thrower.GetComponent<snowthrow>().sCount.ToString();
 	}
 	}	
 }

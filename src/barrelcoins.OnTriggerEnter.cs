@@ -5,8 +5,8 @@ using UnityEngine;
 public partial class barrelcoins : MonoBehaviour
 {
 	public IEnumerator OnTriggerEnter (object other) {			
-		GameObject addcoin;	
-		addcoin = GameObject.Find("Player");			
+		GameObject player;	
+		player = GameObject.Find("Player");			
 	
 	if(((Component)other).transform.name == "Player")
 	{
@@ -14,7 +14,7 @@ public partial class barrelcoins : MonoBehaviour
 	audio.Play();
 	yield return new WaitForSeconds(audio.clip.length);
 	Destroy(gameObject);
-	addcoin.GetComponent<coins>().cCount += 1;	
+	player.GetComponent<coins>().cCount += 1;	
 	}
 	if(((Component)other).transform.name == "snowball(Clone)")
 	{
@@ -22,7 +22,7 @@ public partial class barrelcoins : MonoBehaviour
 	audio.Play();
 	yield return new WaitForSeconds(audio.clip.length);
 	Destroy(gameObject);
-	addcoin.GetComponent<coins>().cCount += 1;		
+	player.GetComponent<coins>().cCount += 1;		
 	}
 	}	
 }

@@ -6,8 +6,8 @@ public partial class coin : MonoBehaviour
 {
 	
 	public IEnumerator OnTriggerEnter (object other) {			
-		GameObject addcoin;	
-		addcoin = GameObject.Find("Player");	
+		GameObject player;	
+		player = GameObject.Find("Player");	
 						
 		
 	if (((Component)other).transform.name == "Player")
@@ -18,7 +18,7 @@ public partial class coin : MonoBehaviour
 	print("Got Coin!");
 	yield return new WaitForSeconds(audio.clip.length);
 	Destroy(gameObject);
-	addcoin.GetComponent<coins>().cCount += 1;
+	player.GetComponent<coins>().cCount += 1;
 	}
 	if(((Component)other).transform.name == "snowball(Clone)")
 	{
@@ -28,7 +28,7 @@ public partial class coin : MonoBehaviour
 	print("Got Coin!");
 	yield return new WaitForSeconds(audio.clip.length);
 	Destroy(gameObject);
-	addcoin.GetComponent<coins>().cCount += 1;
+	player.GetComponent<coins>().cCount += 1;
 	}
 	}	
 }

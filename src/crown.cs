@@ -28,9 +28,9 @@ public class crown : MonoBehaviour
 
 	public void OnTriggerEnter (System.Object obj)
 	{
-	// This local hides the Player field. The crown is parented to the field below, while
-	// crownCount is set on the object found by name.
-	GameObject Player = GameObject.Find("Player");
+	// The crown is parented to the Player field below, while crownCount is set on the object
+	// found by name.
+	GameObject player = GameObject.Find("Player");
 	if( RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(obj, "transform"), "name"), "snowball(Clone)") )
 	{
 		audio.Play();
@@ -39,9 +39,9 @@ public class crown : MonoBehaviour
 		// The 0.2 shrink applies to the current scale, so each snowball trigger shrinks the crown
 		// again.
 		transform.localScale = transform.localScale * 0.2f;
-		GameObject lockk = GameObject.Find("lock");
-		RuntimeServices.SetProperty(lockk.GetComponent(typeof(treasChest)), "covertime", 230);
-		RuntimeServices.SetProperty(Player.GetComponent(typeof(coins)), "crownCount", true);
+		GameObject chestLock = GameObject.Find("lock");
+		RuntimeServices.SetProperty(chestLock.GetComponent(typeof(treasChest)), "covertime", 230);
+		RuntimeServices.SetProperty(player.GetComponent(typeof(coins)), "crownCount", true);
 		topdais.transform.localPosition = new Vector3(0.1f, 2.12f, 0.2f);
 		bottomdais.transform.localPosition = new Vector3(0.1f, 2.12f, 0.07f);
 		tstep.transform.localPosition = new Vector3(-1.2f, 0, 0);

@@ -45,12 +45,12 @@ public class dbridgecontrol : MonoBehaviour
 
 	public void OnTriggerEnter (System.Object obj)
 	{
-	GameObject Player = GameObject.Find("Player");
+	GameObject player = GameObject.Find("Player");
 	if( RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(obj, "transform"), "name"), "Player") )
 	{
 		// The count is read through the p field but zeroed on the object found by name.
 		coinsplaced = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", coinsplaced, RuntimeServices.GetProperty(p.GetComponent(typeof(coins)), "cCount")));
-		RuntimeServices.SetProperty(Player.GetComponent(typeof(coins)), "cCount", 0);
+		RuntimeServices.SetProperty(player.GetComponent(typeof(coins)), "cCount", 0);
 		// The totals add up over visits. Bringing 4 coins shows markers 1 to 4. Bringing 3 more
 		// makes 7, which shows markers 5 and 6 and starts the bridge.
 		if( coinsplaced > 0 && c1s == 0 )
